@@ -72,12 +72,11 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 	{
 		
 		audio.PlayOneShot(sound_touch);
-		// Any unlocked picture loads scene "levels" + 2, the highest unlocked level, not the one
-		// clicked; with 3 unlocked, scene 5 loads.
+		// Picture temp is level temp + 1, whose scene is temp + 3 (level 1 is scene 3).
 		if (temp < unlockedLevels) {
 						PlayerPrefs.Save ();
 						loading.SetActive (true);
-						Application.LoadLevel (PlayerPrefs.GetInt ("levels") + 2);
+						Application.LoadLevel (temp + 3);
 				} else {
 			levelLockedDialogue.SetActive(true);
 			
