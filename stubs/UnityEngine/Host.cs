@@ -16,11 +16,8 @@ namespace UnityEngine {
 
 		// Clears the whole stand-in: scenes, time, input and the preferences in memory.
 		public static void Reset () {
-			objects.Clear ();
+			ClearScene ();
 			scenes.Clear ();
-			coroutines.Clear ();
-			destroys.Clear ();
-			Physics.Clear ();
 			PlayerPrefs.values.Clear ();
 			Input.keys.Clear ();
 			Input.mouseDown = false;
@@ -37,18 +34,22 @@ namespace UnityEngine {
 		// The old scene's objects go; a scene that is not in the list loads empty.
 		public static void Load (object level) {
 			int index = level is int ? (int)level : scenes.FindIndex (s => s.Key == (string)level);
-			foreach (GameObject go in objects)
-				go.destroyed = true;
-			objects.Clear ();
-			coroutines.Clear ();
-			destroys.Clear ();
-			Physics.Clear ();
+			ClearScene ();
 			Application.loadedLevel = index;
 			Application.loadedLevelName = index >= 0 && index < scenes.Count ? scenes [index].Key : level.ToString ();
 			Time.timeSinceLevelLoad = 0;
 			Debug.Log ("Scene " + index + " " + Application.loadedLevelName + " loaded");
 			if (index >= 0 && index < scenes.Count)
 				scenes [index].Value ();
+		}
+
+		static void ClearScene () {
+			foreach (GameObject go in objects)
+				go.destroyed = true;
+			objects.Clear ();
+			coroutines.Clear ();
+			destroys.Clear ();
+			Physics.Clear ();
 		}
 
 		// Keeps an object out of the scene, as a prefab: it gets no messages and no Find sees it.
