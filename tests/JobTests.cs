@@ -211,8 +211,10 @@ public class JobTests {
 	[Fact]
 	public void EnterSwitchesOffTheRotorsScripts () {
 		Start (3);
+		SparkStateToggle second = Find ("Rotor").AddComponent<SparkStateToggle> ();
 		Play ("wait 0.1", "key return");
 		Assert.False (Find ("Rotor").GetComponent<HelliRotor> ().enabled);
+		Assert.False (second.enabled);
 	}
 
 	[Fact]
@@ -220,6 +222,11 @@ public class JobTests {
 		Start (3);
 		Play ("wait 5.1");
 		Assert.Equal ("5Seconds", Find ("TimerDisplay").GetComponent<TextMesh> ().text);
+		// A timer left at its default delay shows them too.
+		Find ("timerForgame(Clone)").SetActive (false);
+		new GameObject ("Clock").AddComponent<Timer> ();
+		Play ("wait 2.1");
+		Assert.Equal ("2Seconds", Find ("TimerDisplay").GetComponent<TextMesh> ().text);
 	}
 
 	[Fact]

@@ -2,8 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Collects every other component at Start; Enter disables a MonoBehaviour for each non-Transform
-/// entry.
+/// Collects every other component at Start; Enter disables each MonoBehaviour among them.
 /// </summary>
 public class HelliEffect : MonoBehaviour {
 	public List<Component> components;
@@ -30,11 +29,9 @@ public class HelliEffect : MonoBehaviour {
 				if(c.GetType() == typeof(Transform))
 				{
 					Debug.Log("Transform is here");
-				}else
+				}else if(c is MonoBehaviour)
 				{
-					// This looks up a MonoBehaviour on the same GameObject, not the component c
-					// itself.
-					MonoBehaviour mb = c.GetComponent<MonoBehaviour>();
+					MonoBehaviour mb = (MonoBehaviour)c;
 					 mb.enabled = false;
 					Debug.Log(mb.GetComponent<MonoBehaviour>().name);
 				}

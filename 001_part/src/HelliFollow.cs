@@ -42,6 +42,7 @@ public class HelliFollow : MonoBehaviour {
 	void OnCollisionEnter(Collision col)
 	{
 		if(!colCheck){
+			colCheck = true;
 			target.gameObject.GetComponent<FPSInputController>().enabled = true;
 			fadeOutMusicCheck = true;
 			// The string form passes 3f as the coroutine's t.

@@ -33,15 +33,13 @@ public class Timer : MonoBehaviour
 		startTime = 0;
 	}
 	void Update(){
-		// The text updates only on frames where Toggle returns false; with timeDelay left at 0,
-		// every unpaused frame returns true.
+		// The text updates every frame, whether or not Toggle fires.
 		if(Toggle()){
 			
 		
-		}else{
-			int s=(int)seconds;
-			TM.text=s+"Seconds";
 		}
+		int s=(int)seconds;
+		TM.text=s+"Seconds";
 	}
 	
 	public void Start()

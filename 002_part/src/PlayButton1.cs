@@ -36,14 +36,16 @@ using System.Collections;
  	public Texture LockTex;
 	
  	/// <summary>
- 	/// Screen size is read once here. Every layout rect below scales from these cached values, so a
- 	/// later resolution or orientation change is not reflected.
+ 	/// Screen size is read once here, in Awake, as Unity refuses it to constructors and field
+ 	/// initializers. Every layout rect below scales from these cached values, so a later resolution
+ 	/// or orientation change is not reflected.
  	/// </summary>
- 	public PlayButton1()
+ 	void Awake ()
  	{
  		 SW =Screen.width;
  		 SH =Screen.height;
  		 istexTryMe = true;
+ 		 rectTryMe = new Rect (0, Screen.height-Screen.height*0.256f, Screen.height*0.256f, Screen.height*0.256f);
  	}
 	
  	// Use this for initialization
@@ -249,7 +251,7 @@ using System.Collections;
  		texHelp 		= (Texture)Resources.Load("texHelp",typeof(Texture)); 						
  	}
 	
- 	Rect rectTryMe = new Rect (0, Screen.height-Screen.height*0.256f, Screen.height*0.256f, Screen.height*0.256f);
+ 	Rect rectTryMe;
 	
  	IEnumerator Load()
  	{

@@ -11,7 +11,8 @@ using UnityEngine;
  	public bool displaymessage;
  	public GUISkin guiSkin;
 	
- 	public messageprint()
+ 	// Unity refuses the screen size to a constructor, so it is read in Awake.
+ 	void Awake ()
  	{
  		 SW =Screen.width;
  		 SH =Screen.height;
