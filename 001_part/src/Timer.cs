@@ -33,11 +33,8 @@ public class Timer : MonoBehaviour
 		startTime = 0;
 	}
 	void Update(){
-		// The text updates every frame, whether or not Toggle fires.
-		if(Toggle()){
-			
-		
-		}
+		// Toggle brings seconds up to date; the text shows them every frame, whether or not it fires.
+		Toggle();
 		int s=(int)seconds;
 		TM.text=s+"Seconds";
 	}

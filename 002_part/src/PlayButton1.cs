@@ -45,7 +45,7 @@ using System.Collections;
  		 SW =Screen.width;
  		 SH =Screen.height;
  		 istexTryMe = true;
- 		 rectTryMe = new Rect (0, Screen.height-Screen.height*0.256f, Screen.height*0.256f, Screen.height*0.256f);
+ 		 rectTryMe = new Rect (0, SH-SH*0.256f, SH*0.256f, SH*0.256f);
  	}
 	
  	// Use this for initialization
