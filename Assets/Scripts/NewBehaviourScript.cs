@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using System.Collections;
-using UnityEngine;
-
 /// <summary>
 /// Plain class, not a component; the list starts with the constructor's name, and AddInlist appends
 /// five more.
