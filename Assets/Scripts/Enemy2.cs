@@ -90,9 +90,8 @@ public AudioClip playerHitSound;
 
 		}
 
-	 public float CalculateDistance(Vector3 Zombies,Vector3 target){// calculate distance between target and player
-	  	float distance = Vector3.Distance(Zombies, target);
-    	 return distance;
+	 public float CalculateDistance(Vector3 enemy,Vector3 target){// calculate distance between enemy and target
+    	 return Vector3.Distance(enemy, target);
      }
 
 

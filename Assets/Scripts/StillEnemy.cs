@@ -99,10 +99,9 @@ public class StillEnemy : MonoBehaviour {
 			}
 	}
 	
-	public float CalculateDistance(Vector3 Zombies, Vector3 target)
+	public float CalculateDistance(Vector3 enemy, Vector3 target)
 	{
-		float distance= Vector3.Distance(Zombies,target);
-		return distance;
+		return Vector3.Distance(enemy,target);
 	}
 
 	IEnumerator Decrease()
