@@ -14,7 +14,7 @@ public Transform[] playerhealth;
 	/// Index of the next life icon to hide, so playerhealth needs at least nine elements; the icons
 	/// are hidden from the top index down to zero.
 	/// </summary>
-	int i=8;
+	int nextLifeIcon=8;
 	 float  playerHealthCounter;
 	
 	private GameObject[] Enemies;
@@ -76,9 +76,9 @@ public Transform[] playerhealth;
 	}
 	public void HealthReduce()
 	{
-		// At zero the last icon is still hidden below; isFailedGame then stops i going negative on
-		// later calls.
-		if (i==0){
+		// At zero the last icon is still hidden below; isFailedGame then stops nextLifeIcon going
+		// negative on later calls.
+		if (nextLifeIcon==0){
 			dia_missionFailed.SetActive(true);
 			button_level.SetActive(true);
 		   button_rest.SetActive(true);
@@ -88,10 +88,10 @@ public Transform[] playerhealth;
 			spnr.SetActive(false);
 			if (!isDestroy)
 			{
-				foreach(GameObject player in Enemies)
+				foreach(GameObject enemy in Enemies)
 				{
 				
-					UnityEngine.Object.Destroy(player);
+					Destroy(enemy);
 				}
 				
 			}
@@ -102,12 +102,12 @@ public Transform[] playerhealth;
 			
 		}
 
-			playerhealth[i].gameObject.SetActive(false);
+			playerhealth[nextLifeIcon].gameObject.SetActive(false);
 			
 			
 		if (!isFailedGame)
 		{
-			i--;
+			nextLifeIcon--;
 		}
 	
 			
