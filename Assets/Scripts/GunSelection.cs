@@ -15,7 +15,7 @@ public class GunSelection : MonoBehaviour {
 	private int Totalscore;
 	
 	private int[] gunPoints;
-	private int temp;
+	private int shownGun;
 	
 	public GameObject right;
 	public GameObject left;	
@@ -42,8 +42,8 @@ public class GunSelection : MonoBehaviour {
 		IscurrentGunLocked = false;
 		Currentindex=0;
 		
-		// temp is 0 here, so gun 0 is marked unlocked on every open.
-		PlayerPrefs.SetInt("Gun" + temp,1);
+		// shownGun is 0 here, so gun 0 is marked unlocked on every open.
+		PlayerPrefs.SetInt("Gun" + shownGun,1);
 	}
 	
 	// Update is called once per frame
@@ -67,7 +67,7 @@ public class GunSelection : MonoBehaviour {
 					Guns [Currentindex].SetActive (false);
 					Currentindex--;
 					Guns [Currentindex].SetActive (true);
-				temp = Currentindex;
+				shownGun = Currentindex;
 
 				}
 
@@ -83,7 +83,7 @@ public class GunSelection : MonoBehaviour {
 					
 						 if(Currentindex>0)
 						   {
-						temp = Currentindex;
+						shownGun = Currentindex;
 						}
 
 				}
@@ -109,8 +109,8 @@ public class GunSelection : MonoBehaviour {
 				}
 				if(hit.collider.gameObject ==buyButton)
 				{
-					CheckLocked(temp);
-					Debug.Log (temp);
+					CheckLocked(shownGun);
+					Debug.Log (shownGun);
 				}
 			
 				if(hit.collider.gameObject == backButton)
@@ -122,7 +122,7 @@ public class GunSelection : MonoBehaviour {
 
 
 		// Lock state is re-read every frame, so a purchase shows at once.
-		if(PlayerPrefs.GetInt("Gun" + temp) == 1)
+		if(PlayerPrefs.GetInt("Gun" + shownGun) == 1)
 		{
 			Locked.SetActive (false);
 			buyButton.SetActive(false);
@@ -146,7 +146,7 @@ public class GunSelection : MonoBehaviour {
 		{
 			Debug.Log("here");
 			IscurrentGunLocked = false;
-			PlayerPrefs.SetInt("Gun" + temp,1);
+			PlayerPrefs.SetInt("Gun" + shownGun,1);
 
 		}
 		else

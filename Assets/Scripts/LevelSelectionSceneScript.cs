@@ -68,15 +68,15 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 		audio.PlayOneShot(sound_touch);
 	
 	}
-	public void CheckLevelLocked(int temp)
+	public void CheckLevelLocked(int picture)
 	{
 		
 		audio.PlayOneShot(sound_touch);
-		// Picture temp is level temp + 1, whose scene is temp + 3 (level 1 is scene 3).
-		if (temp < unlockedLevels) {
+		// Picture n is level n + 1, whose scene is n + 3 (level 1 is scene 3).
+		if (picture < unlockedLevels) {
 						PlayerPrefs.Save ();
 						loading.SetActive (true);
-						Application.LoadLevel (temp + 3);
+						Application.LoadLevel (picture + 3);
 				} else {
 			levelLockedDialogue.SetActive(true);
 			
@@ -85,10 +85,10 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 				}
 	}
 	
-	public void LevelLockDisplay(int temp)
+	public void LevelLockDisplay(int firstLocked)
 	{
 		// Locks from unlockedLevels upward are shown; lower ones keep their scene state.
-		for (int i = temp; i < Locks.Length; i++) {
+		for (int i = firstLocked; i < Locks.Length; i++) {
 			Locks[i].SetActive(true);
 		}
 	}
