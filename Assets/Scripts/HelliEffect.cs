@@ -33,7 +33,7 @@ public class HelliEffect : MonoBehaviour {
 				{
 					MonoBehaviour mb = (MonoBehaviour)c;
 					 mb.enabled = false;
-					Debug.Log(mb.GetComponent<MonoBehaviour>().name);
+					Debug.Log(mb.name);
 				}
 
 			}
